@@ -605,6 +605,73 @@ namespace ExchangeClient
                 rdobtnSPOnline.Checked = true;
             }
         }
+        private void LoadSPData()
+        {
+            cmbCategory.DisplayMember = "Title";
+            cmbCategory.ValueMember = "ID";
+            cmbCategory.DataSource = LoadSPList("Categories", null);
+        }
+        private void cmbCategory_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            this.CategoryId = cmbCategory.SelectedValue.ToString();
+            this.CategoryValue = cmbCategory.SelectedValue.ToString() + ";#" + cmbCategory.Text.ToString();
+            cmbSubCategory.DisplayMember = "Title";
+            cmbSubCategory.ValueMember = "ID";
+            cmbSubCategory.DataSource = LoadSPList("SubCategories", this.CategoryId);
+        }
+        // Reads the ID and Title of the items of a Help Desk list; with a category, only the items whose Category points at it.
+        private DataTable LoadSPList(string ListTitle, string ListCategoryId)
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("ID", typeof(string));
+            dt.Columns.Add("Title", typeof(string));
+            using (var clientContext = GetClientContext(txtSiteUrl.Text, txtAccount.Text, txtPassword.Text, chkauthentication.Checked, rdobtnSPOnline.Checked))
+            {
+                ListItemCollection items = clientContext.Web.Lists.GetByTitle(ListTitle).GetItems(CamlQuery.CreateAllItemsQuery());
+                clientContext.Load(items);
+                clientContext.ExecuteQuery();
+                foreach (ListItem item in items)
+                {
+                    FieldLookupValue category = item["Category"] as FieldLookupValue;
+                    if (ListCategoryId == null || (category != null && category.LookupId.ToString() == ListCategoryId))
+                    {
+                        dt.Rows.Add(item.Id.ToString(), item["Title"]);
+                    }
+                }
+            }
+            return dt;
+        }
+        internal static ClientContext GetClientContext(string SPOSite, string SPOUser, string SPOPassword, bool IsWindowsAuth, bool IsSPOnline)
+        {
+            ClientContext clientContext = new ClientContext(SPOSite);
+            if (IsWindowsAuth)
+            {
+                clientContext.Credentials = CredentialCache.DefaultCredentials;
+            }
+            else if (IsSPOnline)
+            {
+                var securePassword = new System.Security.SecureString();
+                foreach (char cc in SPOPassword.ToCharArray())
+                    securePassword.AppendChar(cc);
+
+                clientContext.Credentials = new SharePointOnlineCredentials(SPOUser, securePassword);
+            }
+            else
+            {
+                clientContext.Credentials = new NetworkCredential(SPOUser, SPOPassword);
+            }
+            return clientContext;
+        }
+        internal ConfigureModel ReadConfigure()
+        {
+            string s1 = Environment.GetEnvironmentVariable("APPDATA") + @"\Chronodat\Help Desk Email Sync\HelpDeskSyncEmaildata.bin";
+            using (Stream stream = System.IO.File.Open(s1, FileMode.Open))
+            {
+                BinaryFormatter bformatter = new BinaryFormatter();
+                bformatter.Binder = new ConfigureModelBinder();
+                return (ConfigureModel)bformatter.Deserialize(stream);
+            }
+        }
         private void cmbSubCategory_SelectedIndexChanged(object sender, EventArgs e)
         {
             this.SubCategoryId = cmbSubCategory.SelectedValue.ToString();
