@@ -62,6 +62,23 @@ namespace ExchangeClient.Tests
         }
 
         [Fact]
+        public void AnInboxThatCanNoLongerBeReadShowsDisconnected()
+        {
+            string inbox = Path.Combine(Harness.Mailboxes, mailbox, "Inbox");
+            Directory.CreateDirectory(inbox);
+            using (Form1 form = FilledForm(mailbox))
+            {
+                Harness.Call(form, "btnExchangeConnect_Click");
+                Directory.Delete(inbox);
+
+                Assert.True(Harness.WaitFor(() => Harness.Get<TextBox>(form, "textBoxTx").Text.Contains("Subscription failed.")));
+                Assert.True(Harness.Get<Label>(form, "lblDisconnected").Visible);
+                Assert.False(Harness.Get<Label>(form, "lbl_Connected").Visible);
+                Assert.Contains("Subscription Failed. Error: ", File.ReadAllText(Harness.ErrorLog));
+            }
+        }
+
+        [Fact]
         public void ConnectWithAnEmptyFieldOrNoMailboxStartsNoWatch()
         {
             using (Form1 form = FilledForm(""))

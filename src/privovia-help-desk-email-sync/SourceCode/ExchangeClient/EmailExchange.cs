@@ -36,10 +36,14 @@ namespace ExchangeClient
 
         private void ShowConnected(bool connected)
         {
-            form.ConnectedEnableStatus(connected);
-            form.ConnectedEnableStatusLabel(connected);
-            form.DisconnectedEnableStatus(!connected);
-            form.DisconnectedEnableStatusLabel(!connected);
+            // The marks start hidden and may have no window yet, so they are changed on the form's thread.
+            form.Invoke(new Action(delegate
+            {
+                form.ConnectedEnableStatus(connected);
+                form.ConnectedEnableStatusLabel(connected);
+                form.DisconnectedEnableStatus(!connected);
+                form.DisconnectedEnableStatusLabel(!connected);
+            }));
         }
 
         private void OnNotificationEvent(object sender, NotificationEventArgs args)
