@@ -25,10 +25,7 @@ namespace Microsoft.Exchange.WebServices.Data
     {
         public WebCredentials(string username, string password)
         {
-            UserName = username;
         }
-
-        public string UserName { get; private set; }
     }
 
     public class AutodiscoverLocalException : Exception
@@ -40,12 +37,12 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public class FolderId
     {
-        public FolderId(WellKnownFolderName folderName)
+        private FolderId(WellKnownFolderName folderName)
         {
             FolderName = folderName;
         }
 
-        public WellKnownFolderName FolderName { get; private set; }
+        internal WellKnownFolderName FolderName { get; private set; }
 
         public static implicit operator FolderId(WellKnownFolderName folderName)
         {
@@ -92,43 +89,32 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public class NotificationEventArgs : EventArgs
     {
-        internal NotificationEventArgs(StreamingSubscription subscription, IEnumerable<NotificationEvent> events)
+        internal NotificationEventArgs(IEnumerable<NotificationEvent> events)
         {
-            Subscription = subscription;
             Events = events;
         }
-
-        public StreamingSubscription Subscription { get; private set; }
 
         public IEnumerable<NotificationEvent> Events { get; private set; }
     }
 
     public class SubscriptionErrorEventArgs : EventArgs
     {
-        internal SubscriptionErrorEventArgs(StreamingSubscription subscription, Exception exception)
+        internal SubscriptionErrorEventArgs(Exception exception)
         {
-            Subscription = subscription;
             Exception = exception;
         }
-
-        public StreamingSubscription Subscription { get; private set; }
 
         public Exception Exception { get; private set; }
     }
 
     public class NotificationEvent
     {
-        internal NotificationEvent(EventType eventType)
-        {
-            EventType = eventType;
-        }
-
-        public EventType EventType { get; private set; }
     }
 
+    // A NewMail event.
     public class ItemEvent : NotificationEvent
     {
-        internal ItemEvent(EventType eventType, ItemId itemId) : base(eventType)
+        internal ItemEvent(ItemId itemId)
         {
             ItemId = itemId;
         }
@@ -144,7 +130,7 @@ namespace Microsoft.Exchange.WebServices.Data
             UniqueId = uniqueId;
         }
 
-        public string UniqueId { get; private set; }
+        internal string UniqueId { get; private set; }
     }
 
     // Watches the subscribed folders on a background thread and raises a NewMail event for each message
@@ -195,38 +181,35 @@ namespace Microsoft.Exchange.WebServices.Data
                     List<NotificationEvent> arrived;
                     try
                     {
-                        arrived = Messages(subscription).Where(known.Add).Select(file => (NotificationEvent)new ItemEvent(EventType.NewMail, new ItemId(file))).ToList();
+                        arrived = Messages(subscription).Where(known.Add).Select(file => (NotificationEvent)new ItemEvent(new ItemId(file))).ToList();
                     }
                     catch (IOException ex)
                     {
                         if (OnSubscriptionError != null)
                         {
-                            OnSubscriptionError(this, new SubscriptionErrorEventArgs(subscription, ex));
+                            OnSubscriptionError(this, new SubscriptionErrorEventArgs(ex));
                         }
                         return;
                     }
                     if (arrived.Count > 0 && OnNotificationEvent != null)
                     {
-                        OnNotificationEvent(this, new NotificationEventArgs(subscription, arrived));
+                        OnNotificationEvent(this, new NotificationEventArgs(arrived));
                     }
                 }
             }
             if (OnDisconnect != null)
             {
-                OnDisconnect(this, new SubscriptionErrorEventArgs(null, null));
+                OnDisconnect(this, new SubscriptionErrorEventArgs(null));
             }
         }
     }
 
     public class EmailAddress
     {
-        internal EmailAddress(string name, string address)
+        internal EmailAddress(string address)
         {
-            Name = name;
             Address = address;
         }
-
-        public string Name { get; private set; }
 
         public string Address { get; private set; }
     }
@@ -253,10 +236,9 @@ namespace Microsoft.Exchange.WebServices.Data
         public static EmailMessage Bind(ExchangeService service, ItemId id)
         {
             MimeMessage mime = MimeMessage.Load(id.UniqueId);
-            MailboxAddress from = mime.From.Mailboxes.First();
             EmailMessage message = new EmailMessage();
             message.Subject = mime.Subject;
-            message.From = new EmailAddress(from.Name, from.Address);
+            message.From = new EmailAddress(mime.From.Mailboxes.First().Address);
             message.Body = new MessageBody(mime.TextBody ?? mime.HtmlBody);
             return message;
         }

@@ -129,7 +129,7 @@ namespace Microsoft.SharePoint.Client
 
     public class ListItem : ClientObject
     {
-        private static readonly Regex Lookup = new Regex(@"^(\d+);#(.*)$", RegexOptions.Singleline);
+        private static readonly Regex Lookup = new Regex(@"^(\d+);#");
         private readonly List list;
         private readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
@@ -147,7 +147,7 @@ namespace Microsoft.SharePoint.Client
                     }
                     else if (lookup.Success)
                     {
-                        values[field.Name.LocalName] = new FieldLookupValue { LookupId = int.Parse(lookup.Groups[1].Value), LookupValue = lookup.Groups[2].Value };
+                        values[field.Name.LocalName] = new FieldLookupValue { LookupId = int.Parse(lookup.Groups[1].Value) };
                     }
                     else
                     {
@@ -187,8 +187,7 @@ namespace Microsoft.SharePoint.Client
                 XElement added = new XElement("Item");
                 foreach (KeyValuePair<string, object> field in values)
                 {
-                    FieldLookupValue lookup = field.Value as FieldLookupValue;
-                    added.SetAttributeValue(field.Key, lookup != null ? lookup.LookupId + ";#" + lookup.LookupValue : field.Value);
+                    added.SetAttributeValue(field.Key, field.Value);
                 }
                 items.Add(added);
                 Context.Changed = true;
@@ -199,8 +198,6 @@ namespace Microsoft.SharePoint.Client
     public class FieldLookupValue
     {
         public int LookupId { get; set; }
-
-        public string LookupValue { get; set; }
     }
 
     // A user of the site: an item of its "User Information List", found by its e-mail address.
@@ -213,10 +210,6 @@ namespace Microsoft.SharePoint.Client
             this.logonName = logonName;
         }
 
-        public int Id { get; private set; }
-
-        public string Title { get; private set; }
-
         public string Email { get; private set; }
 
         internal override void Retrieve(XElement web)
@@ -228,8 +221,6 @@ namespace Microsoft.SharePoint.Client
             {
                 throw new ServerException("The specified user " + logonName + " could not be found.");
             }
-            Id = user.Id;
-            Title = (string)user["Title"];
             Email = (string)user["EMail"];
         }
     }
