@@ -1,8 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using Microsoft.Exchange.WebServices.Data;
 using Xunit;
 
 namespace ExchangeClient.Tests
@@ -75,6 +77,18 @@ namespace ExchangeClient.Tests
                 Assert.True(Harness.Get<Label>(form, "lblDisconnected").Visible);
                 Assert.False(Harness.Get<Label>(form, "lbl_Connected").Visible);
                 Assert.Contains("Subscription Failed. Error: ", File.ReadAllText(Harness.ErrorLog));
+
+                // A dropped connection that can't be reopened is logged, and the program goes on.
+                ExchangeService service = new ExchangeService();
+                service.AutodiscoverUrl(mailbox);
+                StreamingSubscriptionConnection connection = new StreamingSubscriptionConnection(service, 30);
+                connection.AddSubscription(service.SubscribeToStreamingNotifications(new FolderId[] { WellKnownFolderName.Inbox }, EventType.NewMail));
+                EmailExchange watch = new EmailExchange { EmailID = mailbox };
+                typeof(EmailExchange).GetField("form", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(watch, form);
+                typeof(EmailExchange).GetMethod("OnDisconnect", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(watch, new object[] { connection, null });
+                Assert.Contains("Reconnect failed.", Harness.Get<TextBox>(form, "textBoxTx").Text);
+                Assert.True(Harness.Get<Label>(form, "lblDisconnected").Visible);
+                Assert.Contains("Reconnect Failed. Error: ", File.ReadAllText(Harness.ErrorLog));
             }
         }
 

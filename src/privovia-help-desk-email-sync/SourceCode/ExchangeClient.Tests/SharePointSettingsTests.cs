@@ -70,7 +70,9 @@ namespace ExchangeClient.Tests
                 Harness.Get<TextBox>(form, "txtRequestedFor").Text = "desk@example.com";
                 Harness.Get<TextBox>(form, "txtAssignedTo").Text = "agent@example.com";
                 Harness.Get<RadioButton>(form, "rdobtnSPOnline").Checked = true;
+                Harness.Get<TextBox>(form, "txtExchangePwd").Text = "mailsecret";
                 Assert.Equal(new[] { "Settings updated successfully!" }, Harness.Call(form, "btnUpdate_Click"));
+                Assert.DoesNotContain("secret", File.ReadAllText(Harness.SettingsFile));
             }
             using (Form1 restarted = new FormBehindLicence())
             {
@@ -78,11 +80,22 @@ namespace ExchangeClient.Tests
                 Harness.Call(restarted, "LoadConfigure");
 
                 Assert.Equal("http://helpdesk/sites/hd", Harness.Get<TextBox>(restarted, "txtSiteUrl").Text);
+                Assert.Equal("secret", Harness.Get<TextBox>(restarted, "txtPassword").Text);
+                Assert.Equal("mailsecret", Harness.Get<TextBox>(restarted, "txtExchangePwd").Text);
                 Assert.Equal("Hardware", Harness.Get<ComboBox>(restarted, "cmbCategory").Text);
                 Assert.Equal("Laptop", Harness.Get<ComboBox>(restarted, "cmbSubCategory").Text);
                 Assert.Equal("2;#Laptop", restarted.SubCategoryValue);
                 Assert.Equal("agent@example.com", Harness.Get<TextBox>(restarted, "txtAssignedTo").Text);
                 Assert.True(Harness.Get<RadioButton>(restarted, "rdobtnSPOnline").Checked);
+            }
+
+            // A saved category and sub-category that the site no longer has leave none chosen, and the rest is still restored.
+            File.WriteAllText(Harness.SiteFile, File.ReadAllText(Harness.SiteFile).Replace("Laptop", "Notebook").Replace("Hardware", "Devices"));
+            using (Form1 restarted = new FormBehindLicence())
+            {
+                restarted.Show();
+                Harness.Call(restarted, "LoadConfigure");
+                Assert.Equal("agent@example.com", Harness.Get<TextBox>(restarted, "txtAssignedTo").Text);
             }
         }
     }

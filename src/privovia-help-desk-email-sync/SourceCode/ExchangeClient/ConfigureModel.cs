@@ -1,4 +1,7 @@
 using System;
+using System.Runtime.Serialization;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace ExchangeClient
 {
@@ -18,5 +21,34 @@ namespace ExchangeClient
         public string ExchangePwd { get; set; }
         public string IsWindowsAuth { get; set; }
         public string IsSPOnline { get; set; }
+
+        // The passwords are written encrypted for the current Windows user, so that the settings file does not hold them in plain text.
+        [OnSerializing]
+        private void ProtectPasswords(StreamingContext context)
+        {
+            Password = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(Password), null, DataProtectionScope.CurrentUser));
+            ExchangePwd = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(ExchangePwd), null, DataProtectionScope.CurrentUser));
+        }
+
+        [OnSerialized]
+        [OnDeserialized]
+        private void UnprotectPasswords(StreamingContext context)
+        {
+            Password = Unprotect(Password);
+            ExchangePwd = Unprotect(ExchangePwd);
+        }
+
+        private static string Unprotect(string value)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(value), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception ex) when (ex is FormatException || ex is CryptographicException)
+            {
+                // A settings file written before the passwords were encrypted holds them as they are.
+                return value;
+            }
+        }
     }
 }

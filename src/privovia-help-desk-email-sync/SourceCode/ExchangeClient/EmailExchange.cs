@@ -98,7 +98,16 @@ namespace ExchangeClient
         {
             ShowConnected(false);
             form.UpdateStatus(DateTime.Now.ToString() + ": Disconnected from " + EmailID + ". Reconnecting.");
-            ((StreamingSubscriptionConnection)sender).Open();
+            try
+            {
+                ((StreamingSubscriptionConnection)sender).Open();
+            }
+            catch (Exception ex)
+            {
+                objlog.WriteErrorLog(DateTime.Now.ToString() + ": Reconnect Failed. Error: " + ex.Message + ".", LogPath);
+                form.UpdateStatus(DateTime.Now.ToString() + ": Reconnect failed. Error: " + ex.Message);
+                return;
+            }
             form.UpdateStatus(DateTime.Now.ToString() + ": Connected to " + EmailID + ". Waiting for new emails.");
             ShowConnected(true);
         }

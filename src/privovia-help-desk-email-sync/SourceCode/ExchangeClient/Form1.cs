@@ -613,6 +613,10 @@ namespace ExchangeClient
         }
         private void cmbCategory_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (cmbCategory.SelectedValue == null)
+            {
+                return;
+            }
             this.CategoryId = cmbCategory.SelectedValue.ToString();
             this.CategoryValue = cmbCategory.SelectedValue.ToString() + ";#" + cmbCategory.Text.ToString();
             cmbSubCategory.DisplayMember = "Title";
@@ -632,7 +636,7 @@ namespace ExchangeClient
                 clientContext.ExecuteQuery();
                 foreach (ListItem item in items)
                 {
-                    FieldLookupValue category = item["Category"] as FieldLookupValue;
+                    FieldLookupValue category = ListCategoryId == null ? null : item["Category"] as FieldLookupValue;
                     if (ListCategoryId == null || (category != null && category.LookupId.ToString() == ListCategoryId))
                     {
                         dt.Rows.Add(item.Id.ToString(), item["Title"]);
@@ -674,6 +678,10 @@ namespace ExchangeClient
         }
         private void cmbSubCategory_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (cmbSubCategory.SelectedValue == null)
+            {
+                return;
+            }
             this.SubCategoryId = cmbSubCategory.SelectedValue.ToString();
             this.SubCategoryValue = cmbSubCategory.SelectedValue.ToString() + ";#" + cmbSubCategory.Text.ToString();
             
