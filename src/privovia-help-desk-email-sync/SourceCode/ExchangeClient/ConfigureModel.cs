@@ -26,8 +26,8 @@ namespace ExchangeClient
         [OnSerializing]
         private void ProtectPasswords(StreamingContext context)
         {
-            Password = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(Password), null, DataProtectionScope.CurrentUser));
-            ExchangePwd = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(ExchangePwd), null, DataProtectionScope.CurrentUser));
+            Password = Protect(Password);
+            ExchangePwd = Protect(ExchangePwd);
         }
 
         [OnSerialized]
@@ -36,6 +36,11 @@ namespace ExchangeClient
         {
             Password = Unprotect(Password);
             ExchangePwd = Unprotect(ExchangePwd);
+        }
+
+        private static string Protect(string value)
+        {
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(value), null, DataProtectionScope.CurrentUser));
         }
 
         private static string Unprotect(string value)

@@ -636,8 +636,7 @@ namespace ExchangeClient
                 clientContext.ExecuteQuery();
                 foreach (ListItem item in items)
                 {
-                    FieldLookupValue category = ListCategoryId == null ? null : item["Category"] as FieldLookupValue;
-                    if (ListCategoryId == null || (category != null && category.LookupId.ToString() == ListCategoryId))
+                    if (ListCategoryId == null || (item["Category"] as FieldLookupValue)?.LookupId.ToString() == ListCategoryId)
                     {
                         dt.Rows.Add(item.Id.ToString(), item["Title"]);
                     }
