@@ -2,7 +2,6 @@ using Microsoft.Exchange.WebServices.Data;
 using Microsoft.SharePoint.Client;
 using SoftActivate.Licensing;
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -85,7 +84,7 @@ namespace ExchangeClient
                         //currentweb
                         Web oWebsite = clientContext.Web;
                         clientContext.Load(oWebsite);
-                        List Test = oWebsite.Lists.GetByTitle("Requests");
+                        oWebsite.Lists.GetByTitle("Requests");
                         clientContext.ExecuteQuery();
 
                         SaveConfigure();
@@ -225,7 +224,6 @@ namespace ExchangeClient
                             dt.Columns.Add("EmailID", typeof(string));
                             dt.Columns.Add("Password", typeof(string));
                             dt.Rows.Add(txtExchangeUser.Text.ToString(), txtExchangePwd.Text.ToString());
-                            Dictionary<string, StreamingSubscriptionConnection> conns = new Dictionary<string, StreamingSubscriptionConnection>();
                             foreach (DataRow dr in dt.Rows)
                             {
                                 EmailExchange objtest = new EmailExchange();
@@ -391,7 +389,6 @@ namespace ExchangeClient
                 dt.Columns.Add("EmailID", typeof(string));
                 dt.Columns.Add("Password", typeof(string));
                 dt.Rows.Add(txtExchangeUser.Text.ToString(), txtExchangePwd.Text.ToString());
-                Dictionary<string, StreamingSubscriptionConnection> conns = new Dictionary<string, StreamingSubscriptionConnection>();
                 foreach (DataRow dr in dt.Rows)
                 {
                     EmailExchange objtest = new EmailExchange();
