@@ -22,7 +22,6 @@ namespace ExchangeClient
         public string SubCategoryId = "";
         public string CategoryId = "";
 
-        private string iPassword = "";
         Logger objlog = new Logger();
 
         public Form1()
