@@ -157,10 +157,10 @@ namespace ExchangeClient
         }
         private void LoadConfigure()
         {
-            string s1 = Environment.GetEnvironmentVariable("APPDATA") + @"\Chronodat\Help Desk Email Sync\HelpDeskSyncEmaildata.bin";
-            if (System.IO.File.Exists(s1))
+            string settingsFile = Environment.GetEnvironmentVariable("APPDATA") + @"\Chronodat\Help Desk Email Sync\HelpDeskSyncEmaildata.bin";
+            if (System.IO.File.Exists(settingsFile))
             {
-                using (Stream stream = System.IO.File.Open(s1, FileMode.Open))
+                using (Stream stream = System.IO.File.Open(settingsFile, FileMode.Open))
                 {
                     try
                     {
@@ -225,10 +225,10 @@ namespace ExchangeClient
                             dt.Rows.Add(txtExchangeUser.Text.ToString(), txtExchangePwd.Text.ToString());
                             foreach (DataRow dr in dt.Rows)
                             {
-                                EmailExchange objtest = new EmailExchange();
-                                objtest.EmailID = (string)dr[0];
-                                objtest.Password = (string)dr[1];
-                                objtest.Watch(this);
+                                EmailExchange objEmailExchange = new EmailExchange();
+                                objEmailExchange.EmailID = (string)dr[0];
+                                objEmailExchange.Password = (string)dr[1];
+                                objEmailExchange.Watch(this);
                             }
                         }
                     }
@@ -283,8 +283,8 @@ namespace ExchangeClient
             {
                 objp.IsSPOnline = "False";
             }
-            string s1 = Environment.GetEnvironmentVariable("APPDATA") + @"\Chronodat\Help Desk Email Sync\HelpDeskSyncEmaildata.bin";
-            using (Stream stream = System.IO.File.Open(s1, FileMode.Create))
+            string settingsFile = Environment.GetEnvironmentVariable("APPDATA") + @"\Chronodat\Help Desk Email Sync\HelpDeskSyncEmaildata.bin";
+            using (Stream stream = System.IO.File.Open(settingsFile, FileMode.Create))
             {
                 BinaryFormatter bformatter = new BinaryFormatter();
                 bformatter.Serialize(stream, objp);
@@ -377,8 +377,8 @@ namespace ExchangeClient
                 {
                     objp.IsSPOnline = "False";
                 }
-                string s1 = Environment.GetEnvironmentVariable("APPDATA") + @"\Chronodat\Help Desk Email Sync\HelpDeskSyncEmaildata.bin";
-                using (Stream stream = System.IO.File.Open(s1, FileMode.Create))
+                string settingsFile = Environment.GetEnvironmentVariable("APPDATA") + @"\Chronodat\Help Desk Email Sync\HelpDeskSyncEmaildata.bin";
+                using (Stream stream = System.IO.File.Open(settingsFile, FileMode.Create))
                 {
                     BinaryFormatter bformatter = new BinaryFormatter();
                     bformatter.Serialize(stream, objp);
@@ -390,10 +390,10 @@ namespace ExchangeClient
                 dt.Rows.Add(txtExchangeUser.Text.ToString(), txtExchangePwd.Text.ToString());
                 foreach (DataRow dr in dt.Rows)
                 {
-                    EmailExchange objtest = new EmailExchange();
-                    objtest.EmailID = (string)dr[0];
-                    objtest.Password = (string)dr[1];
-                    objtest.Watch(this);
+                    EmailExchange objEmailExchange = new EmailExchange();
+                    objEmailExchange.EmailID = (string)dr[0];
+                    objEmailExchange.Password = (string)dr[1];
+                    objEmailExchange.Watch(this);
                 }
                 
                 Cursor.Current = Cursors.Default;
@@ -550,8 +550,8 @@ namespace ExchangeClient
                 {
                     objp.IsSPOnline = "False";
                 }
-                string s1 = Environment.GetEnvironmentVariable("APPDATA") + @"\Chronodat\Help Desk Email Sync\HelpDeskSyncEmaildata.bin";
-                using (Stream stream = System.IO.File.Open(s1, FileMode.Create))
+                string settingsFile = Environment.GetEnvironmentVariable("APPDATA") + @"\Chronodat\Help Desk Email Sync\HelpDeskSyncEmaildata.bin";
+                using (Stream stream = System.IO.File.Open(settingsFile, FileMode.Create))
                 {
                     BinaryFormatter bformatter = new BinaryFormatter();
                     bformatter.Serialize(stream, objp);
@@ -663,8 +663,8 @@ namespace ExchangeClient
         }
         internal ConfigureModel ReadConfigure()
         {
-            string s1 = Environment.GetEnvironmentVariable("APPDATA") + @"\Chronodat\Help Desk Email Sync\HelpDeskSyncEmaildata.bin";
-            using (Stream stream = System.IO.File.Open(s1, FileMode.Open))
+            string settingsFile = Environment.GetEnvironmentVariable("APPDATA") + @"\Chronodat\Help Desk Email Sync\HelpDeskSyncEmaildata.bin";
+            using (Stream stream = System.IO.File.Open(settingsFile, FileMode.Open))
             {
                 BinaryFormatter bformatter = new BinaryFormatter();
                 bformatter.Binder = new ConfigureModelBinder();
